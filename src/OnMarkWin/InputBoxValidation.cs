@@ -1,0 +1,4 @@
+namespace OnMarkWin
+{
+    public delegate string InputBoxValidation(string errorMessage);
+}

@@ -37,11 +37,6 @@ namespace OnMarkWin
             if(i==0)
             {
                 initconfigload();
-                server = "203.0.113.10";
-                database = "valuation_prod";
-                uid = "root";
-                password = "<DB_PASSWORD>";
-                port = "3306";
                 connectionString = "SERVER=" + server + ";PORT=" + port + ";DATABASE=" + database + ";UID=" + uid + ";PASSWORD=" + password + ";CheckParameters=false;";
                 connection = new MySqlConnection(connectionString);
             i++;
@@ -51,6 +46,11 @@ namespace OnMarkWin
 
         public void initconfigload()
         {
+            server = System.Configuration.ConfigurationManager.AppSettings["DBServer"];
+            database = System.Configuration.ConfigurationManager.AppSettings["DBName"];
+            uid = System.Configuration.ConfigurationManager.AppSettings["DBUser"];
+            password = System.Configuration.ConfigurationManager.AppSettings["DBPassword"];
+            port = System.Configuration.ConfigurationManager.AppSettings["DBPort"];
         }
 
         //open connection to database

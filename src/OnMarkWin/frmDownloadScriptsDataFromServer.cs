@@ -43,7 +43,7 @@ namespace OnMarkWin
             b1.MaxBufferPoolSize = 2147483647;
             b1.MaxReceivedMessageSize = 2147483647;
             b1.MaxBufferSize = int.MaxValue;
-            var remoteAddress1 = new EndpointAddress("http://192.168.1.111/OnMarkWin/Service1.svc/basic");
+            var remoteAddress1 = new EndpointAddress(System.Configuration.ConfigurationManager.AppSettings["ServiceAddress"]);
 
             ServiceReference2.IService1 proxy = ChannelFactory<ServiceReference2.IService1>.CreateChannel(b1, remoteAddress1);
 
@@ -204,7 +204,7 @@ namespace OnMarkWin
         private Boolean GetClientFilesFromSFTPServer(DataTable dt1)
         {
 
-            string SFTPServer1 = "192.168.1.111";
+            string SFTPServer1 = System.Configuration.ConfigurationManager.AppSettings["SFTPServer"];
             string SFTPUserName1 = "sftpuser";
             string SFTPPassword1 = "<sftp-password>";
 
@@ -220,7 +220,7 @@ namespace OnMarkWin
 
 
             TransferOptions da1 = new TransferOptions();
-            da1.TransferMode = TransferMode.Binary;
+            da1.TransferMode = WinSCP.TransferMode.Binary;
 
             TransferOperationResult transferResult;
 
@@ -228,7 +228,7 @@ namespace OnMarkWin
             Session session1 = new Session();
             session1.Open(sessionOptions1);
 
-            da1.TransferMode = TransferMode.Binary;
+            da1.TransferMode = WinSCP.TransferMode.Binary;
             Boolean blResultStatus = true;
             for (var r1 = 0; r1 < dt1.Rows.Count; r1++)
             {

@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+
+namespace OnMarkWin
+{
+    public class frmEvalSequence : Form
+    {
+        public frmEvalSequence()
+        {
+            InitializeComponent();
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // frmEvalSequence
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(781, 474);
+            this.Name = "frmEvalSequence";
+            this.Text = "frmEvalSequence";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts, on 127.0.0.1, what the program needs: MariaDB (port 3307) with the schema loaded into
-# the program's database (onmark) and the stand-in's (onmark_server), OpenSSH's sshd (port 22)
-# serving /srv/sftp over SFTP to sftpuser, and the stand-in server of stubs/ (built first).
+# the program's database (onmark), the tests' (onmark_test) and the stand-in's (onmark_server),
+# OpenSSH's sshd (port 22) serving /srv/sftp over SFTP to sftpuser, and the stand-in server of
+# stubs/ (built first).
 # Run as root; a service already running is left as it is.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -15,16 +16,18 @@ if ! mariadb-admin --socket=$SOCK ping >/dev/null 2>&1; then
     --lower_case_table_names=1 --user=root >$DATA/mariadb.log 2>&1 &
   for i in $(seq 60); do mariadb-admin --socket=$SOCK ping >/dev/null 2>&1 && break; sleep 1; done
 fi
-for db in onmark onmark_server; do
+for db in onmark onmark_test onmark_server; do
   if [ -z "$(mariadb --socket=$SOCK -N -e "SHOW DATABASES LIKE '$db'")" ]; then
     mariadb --socket=$SOCK -e "CREATE DATABASE $db"
     mariadb --socket=$SOCK $db < src/OnMarkWin/schema.sql
   fi
 done
-mariadb --socket=$SOCK -e "CREATE USER IF NOT EXISTS 'onmark'@'localhost' IDENTIFIED BY 'onmark';
-  CREATE USER IF NOT EXISTS 'onmark'@'127.0.0.1' IDENTIFIED BY 'onmark';
-  GRANT ALL ON onmark.* TO 'onmark'@'localhost'; GRANT ALL ON onmark_server.* TO 'onmark'@'localhost';
-  GRANT ALL ON onmark.* TO 'onmark'@'127.0.0.1'; GRANT ALL ON onmark_server.* TO 'onmark'@'127.0.0.1';"
+mariadb --socket=$SOCK <<'SQL'
+CREATE USER IF NOT EXISTS 'onmark'@'localhost' IDENTIFIED BY 'onmark';
+CREATE USER IF NOT EXISTS 'onmark'@'127.0.0.1' IDENTIFIED BY 'onmark';
+GRANT ALL ON `onmark%`.* TO 'onmark'@'localhost';
+GRANT ALL ON `onmark%`.* TO 'onmark'@'127.0.0.1';
+SQL
 
 # The SFTP account of frmDownloadScriptsDataFromServer, chrooted to /srv/sftp.
 id sftpuser >/dev/null 2>&1 || useradd -M -d / -s /usr/sbin/nologin sftpuser

@@ -152,7 +152,7 @@ namespace OnMarkWin
                     frmusp.Show();
                     break;
                 case "CheckSchemaMarks":
-                    label1.Text = "Update Script Path";
+                    label1.Text = "Check the Schema Marks";
                     frmSchemaMarksVerification frmsmv = new frmSchemaMarksVerification();
                     frmsmv.TopLevel = false;
                     frmsmv.Parent = panel6;
@@ -182,6 +182,11 @@ namespace OnMarkWin
             LoadForm("LEVScripts");
         }
 
+        private void button3_Click(object sender, EventArgs e)
+        {
+            new frmDownloadScriptsDataFromServer().Show();
+        }
+
         private void buttonUpdateScriptPath_Click(object sender, EventArgs e)
         {
             LoadForm("UpdateScriptPath");
@@ -208,8 +213,8 @@ namespace OnMarkWin
                 // The reply must have at least one row.
                 if (dtFinal.Rows[0][0].ToString() != "Error")
                 {
-                    // The timestamp is written in the current culture's DateTime format.
-                    dal.ExecuteQuery("update tbl_valuator_subjects set mvsi_sms_sent_datetime='" + DateTime.Now.ToString() + "' where mvsi_info_id=" + dtTemp1.Rows[i]["mvsi_info_id"].ToString() + "");
+                    // The timestamp is written in the yyyy-MM-dd HH:mm:ss form that MySQL reads.
+                    dal.ExecuteQuery("update tbl_valuator_subjects set mvsi_sms_sent_datetime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where mvsi_info_id=" + dtTemp1.Rows[i]["mvsi_info_id"].ToString() + "");
                 }
             }
             MessageBox.Show("Completed Successfully");
@@ -231,7 +236,7 @@ namespace OnMarkWin
                 // "Error".
                 if (dtFinal.Rows[0][0].ToString() != "Error")
                 {
-                    dal.ExecuteQuery("update tbl_valuator_subjects set mvsi_email_sent_datetime='" + DateTime.Now.ToString() + "' where mvsi_info_id=" + dtTemp1.Rows[i]["mvsi_info_id"].ToString() + "");
+                    dal.ExecuteQuery("update tbl_valuator_subjects set mvsi_email_sent_datetime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where mvsi_info_id=" + dtTemp1.Rows[i]["mvsi_info_id"].ToString() + "");
                 }
             }
             MessageBox.Show("Completed Successfully");
@@ -523,8 +528,9 @@ namespace OnMarkWin
 
                 strData = newmarksstr.Split(',');
                 string newmarksstr1 = "";
-                // Column names come from the position in newmarksstr, not from the question digit.
-                // If question 2 is absent, question 3's values go into the q2 columns.
+                // Column names come from the question number: entry i1 of newmarksstr is question
+                // qNos[i1], so an absent question 2 leaves the q2 columns alone.
+                int[] qNos = new[] { q1Data, q2Data, q3Data, q4Data, q5Data, q6Data, q7Data, q8Data, q9Data }.Select((d, n) => d == "Y" ? n + 1 : 0).Where(n => n != 0).ToArray();
                 for (int i1 = 0; i1 < strData.Length; i1++)
                 {
                     if (strData[i1].Length == 0)
@@ -533,9 +539,9 @@ namespace OnMarkWin
                     string[] marksdata = strData[i1].Split('@');
                     // Each entry becomes q{n}='marks',q{n}s='flag',q{n}max='max'. For example:
                     // q1='7.5',q1s='Y',q1max='10'.
-                    newmarksstr1 += "q" + (i1 + 1).ToString() + "='" + MySqlHelper.EscapeString(marksdata[0]) + "',";
-                    newmarksstr1 += "q" + (i1 + 1).ToString() + "s='" + MySqlHelper.EscapeString(marksdata[1]) + "',";
-                    newmarksstr1 += "q" + (i1 + 1).ToString() + "max='" + MySqlHelper.EscapeString(marksdata[2]) + "',";
+                    newmarksstr1 += "q" + qNos[i1].ToString() + "='" + MySqlHelper.EscapeString(marksdata[0]) + "',";
+                    newmarksstr1 += "q" + qNos[i1].ToString() + "s='" + MySqlHelper.EscapeString(marksdata[1]) + "',";
+                    newmarksstr1 += "q" + qNos[i1].ToString() + "max='" + MySqlHelper.EscapeString(marksdata[2]) + "',";
                 }
                 newmarksstr1 = newmarksstr1.Substring(0, newmarksstr1.Length - 1);
                 newmarksstr1 = "update tbl_schema_marks_chk set " + newmarksstr1 + " where totalmarksid=" + dt.Rows[i]["totalmarksid"].ToString();
@@ -825,7 +831,7 @@ namespace OnMarkWin
             this.button3.TabIndex = 64;
             this.button3.Text = "Download Scripts";
             this.button3.UseVisualStyleBackColor = true;
-            this.button3.Visible = false;
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             // 
             // buttonUpdateScriptPath
             // 

@@ -170,7 +170,6 @@ namespace OnMarkWin
             this.Controls.Add(this.lblCompleted);
             this.Controls.Add(this.panel1);
             this.Name = "frmImportMasterTable";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Generate Scripts for Valuation";
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -104,7 +104,6 @@ namespace OnMarkWin
             this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.dgView);
             this.Name = "frmSchemaMarksVerification";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Check the Schema Marks";
             this.Load += new System.EventHandler(this.frmSchemaMarksVerification_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgView)).EndInit();

@@ -172,7 +172,6 @@ namespace OnMarkWin
             this.Controls.Add(this.lblCompleted);
             this.Controls.Add(this.panel1);
             this.Name = "frmUpdateScriptPath";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Update Script Path";
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

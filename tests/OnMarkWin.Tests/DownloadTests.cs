@@ -32,8 +32,8 @@ namespace OnMarkWin.Tests
             Sql.Exec(Clear);
             Sftp.PutPdf(@"dltest\C5\D1.pdf");
             Sftp.PutPdf(@"dltest\C5\D2.pdf");
-            if (Directory.Exists("dltest"))
-                Directory.Delete("dltest", true);
+            foreach (string file in Directory.GetFiles(".", "dltest*"))
+                File.Delete(file);
             try
             {
                 Form download = OpenDownloadForm();
@@ -41,11 +41,12 @@ namespace OnMarkWin.Tests
                 {
                     Ui.Click(download, "buttonStart");
                     dialogs.WaitFor("Completed Successfully");
+                    Assert.DoesNotContain(dialogs.Seen, s => s.Contains("not copied"));
                     Assert.Equal("901,902", Sql.Value("SELECT GROUP_CONCAT(mrsi_info_id ORDER BY mrsi_info_id) FROM tbl_scripts"));
                     Assert.Equal("911,912", Sql.Value("SELECT GROUP_CONCAT(mtmi_info_id ORDER BY mtmi_info_id) FROM tbl_total_marks"));
                     Assert.Equal("921,922", Sql.Value("SELECT GROUP_CONCAT(mqmi_info_id ORDER BY mqmi_info_id) FROM tbl_question_marks"));
                     Assert.Equal("931,932", Sql.Value("SELECT GROUP_CONCAT(id ORDER BY id) FROM tbl_marks_string"));
-                    Assert.True(File.Exists(Path.Combine("dltest", "C5", "D1.pdf")) && File.Exists(Path.Combine("dltest", "C5", "D2.pdf")));
+                    Assert.True(File.Exists(@"dltest\C5\D1.pdf") && File.Exists(@"dltest\C5\D2.pdf"));
                     Assert.Equal("2", Sql.Value("SELECT COUNT(*) FROM tbl_scripts WHERE mrsi_script_data_copied_by_client_datetime IS NOT NULL", "onmark_server"));
 
                     Ui.Click(download, "buttonStart");

@@ -1,3 +1,4 @@
+// Part of the stand-in server (see Program.cs): the WCF service Service1.svc/basic.
 using System;
 using System.Configuration;
 using System.Data;

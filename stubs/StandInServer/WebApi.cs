@@ -1,3 +1,4 @@
+// Part of the stand-in server (see Program.cs): the web API that stands in for the SMS and mail gateways.
 using System;
 using System.Configuration;
 using System.Data;

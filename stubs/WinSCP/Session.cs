@@ -29,8 +29,6 @@ namespace WinSCP
     {
         internal Exception Failure;
 
-        public bool IsSuccess { get { return Failure == null; } }
-
         /// <summary>Throws the failure of the transfer, if there was one.</summary>
         public void Check()
         {

@@ -20,7 +20,7 @@ namespace OnMarkWin.Tests
     {
         public static string ConnectionString(string database)
         {
-            return "SERVER=127.0.0.1;PORT=" + ConfigurationManager.AppSettings["DBPort"] + ";DATABASE=" + database + ";UID=onmark;PASSWORD=onmark;";
+            return "SERVER=127.0.0.1;PORT=" + ConfigurationManager.AppSettings["DBPort"] + ";DATABASE=" + database + ";UID=" + ConfigurationManager.AppSettings["DBUser"] + ";PASSWORD=" + ConfigurationManager.AppSettings["DBPassword"] + ";";
         }
 
         public static void Exec(string sql, string database = "onmark_test")

@@ -44,8 +44,8 @@ namespace OnMarkWin
             {
                 Protocol = Protocol.Sftp,
                 HostName = ConfigurationManager.AppSettings["SFTPServer"],
-                UserName = "sftpuser",
-                Password = "<sftp-password>",
+                UserName = ConfigurationManager.AppSettings["SFTPUserName"],
+                Password = ConfigurationManager.AppSettings["SFTPPassword"],
                 SshHostKeyFingerprint = "ssh-ed25519 255 cnB+U3bA+87MZIMKBk6BUV5lTJ+6U0RHJ4c1zJ/G1yk="
             };
             TransferOptions transferOptions = new TransferOptions();

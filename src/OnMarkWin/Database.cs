@@ -58,11 +58,14 @@ namespace OnMarkWin
         {
             try
             {
+                // A command that threw may have left the shared connection open.
+                connection.Close();
                 connection.Open();
                 return true;
             }
             catch (MySqlException ex)                
             {
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -457,7 +460,8 @@ namespace OnMarkWin
                 dataReader.Close();
 
                 CloseConnection();
-                Selectbarcode = list[0][0];
+                if (list[0].Count > 0)
+                    Selectbarcode = list[0][0];
                 return Selectbarcode;
             }
             else
@@ -473,8 +477,14 @@ namespace OnMarkWin
             {
                 if (this.OpenConnection() == true)
                 {
-                    string query = "insert into "+tablename+"(" + column + ") values (" + values + ")";
+                    string[] vals = values.Split(',');
+                    string valstring = "@val0";
+                    for (int i = 1; i < vals.Length; i++)
+                        valstring += ",@val" + i;
+                    string query = "insert into "+tablename+"(" + column + ") values (" + valstring + ")";
                     MySqlCommand cmd = new MySqlCommand(query, connection);
+                    for (int i = 0; i < vals.Length; i++)
+                        cmd.Parameters.AddWithValue("@val" + i, vals[i]);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -1162,12 +1172,13 @@ namespace OnMarkWin
             try
             {
                 string[] arrstr = new string[dt.Rows.Count];
-                for (int p = 0; p <= dt.Rows.Count; p++)
+                for (int p = 0; p < dt.Rows.Count; p++)
                 {
                     DataRow dr = dt.Rows[p];
 
                     dict.Add(dr[0].ToString(), dr[1].ToString());
                 }
+                CloseConnection();
                 return dict;
             }
             catch (Exception e)
@@ -1186,7 +1197,16 @@ namespace OnMarkWin
             {
                 
                 MySqlCommand cmd = new MySqlCommand(query, connection);
-                string result = cmd.ExecuteNonQuery().ToString();
+                // DROP TABLE reports no affected rows; an unknown table (error 1051) throws instead.
+                string result = "1";
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                catch (MySqlException ex) when (ex.Number == 1051)
+                {
+                    result = "0";
+                }
 
                 if (result == "0")
                 {
@@ -1244,7 +1264,7 @@ namespace OnMarkWin
             catch (Exception e)
             {
                 CloseConnection();
-                
+                MessageBox.Show(e.ToString());
             }
             return dt ;
 
@@ -1293,9 +1313,9 @@ namespace OnMarkWin
 
                 cmd.Parameters.AddWithValue("@PageCombine", PageCombine);
                 cmd.Parameters.AddWithValue("@PageDesc", PageDesc);
-                cmd.Parameters.AddWithValue("@PageNo", PageDesc);
+                cmd.Parameters.AddWithValue("@PageNo", PageOrder);
                 cmd.Parameters.AddWithValue("@PagePos", PagePos);
-                cmd.Parameters.AddWithValue("@University_ID", 0);
+                cmd.Parameters.AddWithValue("@University_ID", University_ID);
 
                 int i = cmd.ExecuteNonQuery();
 
@@ -1313,9 +1333,9 @@ namespace OnMarkWin
 
                 cmd.Parameters.AddWithValue("@PageCombine", PageCombine);
                 cmd.Parameters.AddWithValue("@PageDesc", PageDesc);
-                cmd.Parameters.AddWithValue("@PageNo", PageDesc);
+                cmd.Parameters.AddWithValue("@PageNo", PageOrder);
                 cmd.Parameters.AddWithValue("@PagePos", PagePos);
-                cmd.Parameters.AddWithValue("@University_ID", 0);
+                cmd.Parameters.AddWithValue("@University_ID", University_ID);
                 cmd.Parameters.AddWithValue("@PageID", PageOrder);
 
                 int i = cmd.ExecuteNonQuery();
@@ -1546,7 +1566,7 @@ namespace OnMarkWin
                 if (dt.Rows[i]["batch_assigned_date"].ToString() == "")
                     dt.Rows[i]["batch_assigned_date"] = new DateTime().ToString();
 
-                String scon = "SERVER=203.0.113.11;PORT=3306;DATABASE=glob_scan;UID=<DB_USER>;PASSWORD=<DB_PASSWORD>;";
+                String scon = System.Configuration.ConfigurationManager.AppSettings["ScanDBConnection"];
 
                 using (MySqlConnection objSConnection = new MySqlConnection(scon))
                 {
@@ -2536,6 +2556,7 @@ namespace OnMarkWin
                     cmd.Parameters.AddWithValue("@pin_activestatus", pin_activestatus);
 
                     result = cmd.ExecuteNonQuery().ToString();
+                    dt2.Rows.Add(result);
 
 
                     cmd.Dispose();

@@ -38,7 +38,8 @@ namespace OnMarkWin
         private static void fitControlsToScreen(Control cntrl, int height, int width)
         {
             // Each axis is left alone when the screen already matches it, and the font changes
-            // only with width.
+            // only with width, and only where the control has its own: an inherited font already
+            // follows its parent.
             if (Screen.PrimaryScreen.Bounds.Size.Height != height)
             {
                 cntrl.Height = (int)(cntrl.Height * ((float)Screen.PrimaryScreen.Bounds.Size.Height / (float)height));
@@ -48,7 +49,8 @@ namespace OnMarkWin
             {
                 cntrl.Width = (int)(cntrl.Width * ((float)Screen.PrimaryScreen.Bounds.Size.Width / (float)width));
                 cntrl.Left = (int)(cntrl.Left * ((float)Screen.PrimaryScreen.Bounds.Size.Width / (float)width));
-                cntrl.Font = new System.Drawing.Font(cntrl.Font.FontFamily, cntrl.Font.Size * ((float)Screen.PrimaryScreen.Bounds.Size.Width / (float)width));
+                if (!cntrl.Font.Equals(cntrl.Parent.Font))
+                    cntrl.Font = new System.Drawing.Font(cntrl.Font.FontFamily, cntrl.Font.Size * ((float)Screen.PrimaryScreen.Bounds.Size.Width / (float)width));
             }
 
             // Child positions are relative to this control, so scaling them by the same ratio

@@ -49,6 +49,7 @@ namespace OnMarkWin
 
             while (true)
             {
+                blServiceNotConnected = false;
                 try
                 {
                     ds1 = proxy.SendScriptDataToClient(clsStaticBookScan.ValuatorCollegeID.ToString());
@@ -125,6 +126,7 @@ namespace OnMarkWin
                 if (n1 != 0)
                 {
                     DialogResult result20 = MessageBox.Show(n1.ToString() + " Files not copied, try again ?", "Confirmation ?", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    blServiceNotConnected = true;
 
                     if (result20 == DialogResult.Yes)
                     {
@@ -142,7 +144,7 @@ namespace OnMarkWin
                 }
             }
 
-            if (ds1 != null)
+            if (ds1 != null && !blServiceNotConnected)
             {
                 var s1 = proxy.Update_script_data_copied_by_client_datetime(ds1.Tables["tbl_scripts_id"]);
             }
@@ -205,8 +207,8 @@ namespace OnMarkWin
         {
 
             string SFTPServer1 = System.Configuration.ConfigurationManager.AppSettings["SFTPServer"];
-            string SFTPUserName1 = "sftpuser";
-            string SFTPPassword1 = "<sftp-password>";
+            string SFTPUserName1 = System.Configuration.ConfigurationManager.AppSettings["SFTPUserName"];
+            string SFTPPassword1 = System.Configuration.ConfigurationManager.AppSettings["SFTPPassword"];
 
             // Setup session options
             SessionOptions sessionOptions1 = new SessionOptions
@@ -278,6 +280,7 @@ namespace OnMarkWin
                 }
 
             }
+            session1.Dispose();
 
             return blResultStatus;
 

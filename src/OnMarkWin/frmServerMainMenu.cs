@@ -449,9 +449,9 @@ namespace OnMarkWin
                         q9Data = "Y";
                     }
                     // Passing null for ID lets the auto-increment column number the row. Marks1 is
-                    // the mark with "NA" turned into "0", so sections can be sorted numerically in
-                    // CalcAllMarks.
-                    dtQs.Rows.Add(null, marksdata[0], marksdata[1], marksdata[2], marksdata[3], marksdata[4], marksdata[5], marksdata[6], marksdata[5].Replace("NA", "0"));
+                    // the mark with "NA" or no mark turned into "0", so sections can be sorted
+                    // numerically in CalcAllMarks.
+                    dtQs.Rows.Add(null, marksdata[0], marksdata[1], marksdata[2], marksdata[3], marksdata[4], marksdata[5], marksdata[6], marksdata[5] == "" ? "0" : marksdata[5].Replace("NA", "0"));
                 }
 
                 // Element k holds the best-answers total for question k+1. It is used only for a

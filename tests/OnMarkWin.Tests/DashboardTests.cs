@@ -38,11 +38,13 @@ namespace OnMarkWin.Tests
         public void FitFormToScreen_ScalesTheFormAndItsControlsByTheScreenRatio()
         {
             Size screen = Screen.PrimaryScreen.Bounds.Size;
-            using (Form form = new Form { Width = 400, Height = 300 })
+            using (Form form = new Form { Width = 400, Height = 300, Font = new Font(FontFamily.GenericSansSerif, 10f) })
             {
                 Panel panel = new Panel { Left = 40, Top = 20, Width = 200, Height = 100 };
                 Button button = new Button { Left = 10, Top = 10, Width = 80, Height = 30 };
+                Label label = new Label { Font = new Font(FontFamily.GenericSansSerif, 12f) };
                 panel.Controls.Add(button);
+                panel.Controls.Add(label);
                 form.Controls.Add(panel);
 
                 // Designed for a screen twice as large: everything halves.
@@ -51,6 +53,8 @@ namespace OnMarkWin.Tests
                 Assert.Equal(new Size(200, 150), form.Size);
                 Assert.Equal(new Rectangle(20, 10, 100, 50), panel.Bounds);
                 Assert.Equal(new Rectangle(5, 5, 40, 15), button.Bounds);
+                // An inherited font is scaled once, with its parent; an own font once, itself.
+                Assert.Equal(new[] { 5f, 5f, 6f }, new[] { form.Font.Size, button.Font.Size, label.Font.Size });
             }
         }
     }

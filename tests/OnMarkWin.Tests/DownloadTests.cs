@@ -12,8 +12,11 @@ namespace OnMarkWin.Tests
     {
         const string Clear = "DELETE FROM tbl_scripts; DELETE FROM tbl_total_marks; DELETE FROM tbl_question_marks; DELETE FROM tbl_marks_string;";
 
+        /// <summary>Opens the screen from the dashboard, with no script downloaded before.</summary>
         static Form OpenDownloadForm()
         {
+            foreach (string file in Directory.GetFiles(".", "dltest*"))
+                File.Delete(file);
             Ui.Click(Ui.OpenDashboard(), "button3");
             return Application.OpenForms.OfType<frmDownloadScriptsDataFromServer>().Single();
         }
@@ -32,8 +35,6 @@ namespace OnMarkWin.Tests
             Sql.Exec(Clear);
             Sftp.PutPdf(@"dltest\C5\D1.pdf");
             Sftp.PutPdf(@"dltest\C5\D2.pdf");
-            foreach (string file in Directory.GetFiles(".", "dltest*"))
-                File.Delete(file);
             try
             {
                 Form download = OpenDownloadForm();
@@ -48,9 +49,48 @@ namespace OnMarkWin.Tests
                     Assert.Equal("931,932", Sql.Value("SELECT GROUP_CONCAT(id ORDER BY id) FROM tbl_marks_string"));
                     Assert.True(File.Exists(@"dltest\C5\D1.pdf") && File.Exists(@"dltest\C5\D2.pdf"));
                     Assert.Equal("2", Sql.Value("SELECT COUNT(*) FROM tbl_scripts WHERE mrsi_script_data_copied_by_client_datetime IS NOT NULL", "onmark_server"));
+                    Assert.True(Sftp.NoSessionOpen(), "The SFTP session stays open");
 
                     Ui.Click(download, "buttonStart");
                     dialogs.WaitFor("New Scripts not found.");
+                }
+            }
+            finally
+            {
+                Ui.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void DownloadScripts_StampsTheServerOnlyWhenEveryScriptIsCopied()
+        {
+            const string Stamped = "SELECT COUNT(*) FROM tbl_scripts WHERE mrsi_script_data_copied_by_client_datetime IS NOT NULL";
+            Sql.Exec(Clear + " INSERT INTO tbl_scripts (mrsi_info_id, mrsi_valuation_center_info_id, mrsi_barcode, mrsi_script_path," +
+                " mrsi_val_cent_alloted_date, mrsi_val_cent_alloted_datetime, mrsi_file_download_date) VALUES" +
+                @" (941, 5, 'E1', 'dltest\\C5\\E1.pdf', '2026-12-01', '2026-12-01 10:00:00', '2026-12-02 09:00:00')," +
+                @" (942, 5, 'E2', 'dltest\\C5\\E2.pdf', '2026-12-01', '2026-12-01 10:00:00', '2026-12-02 09:00:00')", "onmark_server");
+            Sftp.PutPdf(@"dltest\C5\E1.pdf");
+            File.Delete(Sftp.Root + "/dltest/C5/E2.pdf");
+            try
+            {
+                Form download = OpenDownloadForm();
+                // E2 missing on the server, then not a PDF: declined, nothing is stamped.
+                using (Dialogs dialogs = new Dialogs("No"))
+                {
+                    Ui.Click(download, "buttonStart");
+                    dialogs.WaitFor("Error while downloading Files");
+                    File.WriteAllText(Sftp.Root + "/dltest/C5/E2.pdf", "not a PDF");
+                    Ui.Click(download, "buttonStart");
+                    dialogs.WaitFor("1 Files not copied");
+                    Assert.DoesNotContain("Completed Successfully", dialogs.Seen);
+                    Assert.Equal("0", Sql.Value(Stamped, "onmark_server"));
+                }
+                // Tried again once E2 is a PDF: completed, and both are stamped.
+                using (Dialogs dialogs = new Dialogs("Yes", text => Sftp.PutPdf(@"dltest\C5\E2.pdf")))
+                {
+                    Ui.Click(download, "buttonStart");
+                    dialogs.WaitFor("Completed Successfully");
+                    Assert.Equal("2", Sql.Value(Stamped, "onmark_server"));
                 }
             }
             finally

@@ -60,7 +60,9 @@ namespace OnMarkWin.Tests
                 // No Y: the best two of 6, 4 and 8; NA counts as 0.
                 " (2, '1', '2@B@21@5a@10@6@N,2@B@22@5b@10@4@N,2@B@23@5c@10@8@N,3@C@31@6@7@NA@N')," +
                 // Not status 1: left alone.
-                " (3, '0', '1@A@11@1@5@3@Y')");
+                " (3, '0', '1@A@11@1@5@3@Y')," +
+                // No mark at all counts as 0, as NA does.
+                " (4, '1', '3@C@31@6@7@@N')");
             try
             {
                 frmServerMainMenu menu = Ui.OpenDashboard();
@@ -77,6 +79,7 @@ namespace OnMarkWin.Tests
                 Assert.Equal("14|N|30", Columns(1, 5));
                 Assert.Equal("0|N|7", Columns(1, 6));
                 Assert.Equal("||", Columns(2, 1));
+                Assert.Equal("0|N|7", Columns(3, 6));
             }
             finally
             {

@@ -41,20 +41,21 @@ namespace OnMarkWin.Tests
 
     /// <summary>
     /// Answers every MessageBox while it is alive: clicks the button named answer (or the only
-    /// one) and keeps the message texts in Seen.
+    /// one), after calling beforeAnswer with the text, and keeps the message texts in Seen.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
         public readonly List<string> Seen = new List<string>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
-        public Dialogs(string answer = "Yes")
+        public Dialogs(string answer = "Yes", Action<string> beforeAnswer = null)
         {
             timer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Seen.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    beforeAnswer?.Invoke(Seen.Last());
                     List<Button> buttons = box.Controls.OfType<Button>().ToList();
                     (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? buttons[0]).PerformClick();
                 }
@@ -82,6 +83,13 @@ namespace OnMarkWin.Tests
 
     static class Ui
     {
+        static Ui()
+        {
+            // The tests run on a pool thread of the test host, beside others that it keeps
+            // waiting; a screen waiting for a WCF reply needs free ones for that reply.
+            ThreadPool.SetMinThreads(16, 16);
+        }
+
         public static frmServerMainMenu OpenDashboard()
         {
             frmServerMainMenu menu = new frmServerMainMenu();
@@ -126,6 +134,21 @@ namespace OnMarkWin.Tests
             qpdf.WaitForExit();
             File.Delete(plain);
             Assert.True(File.Exists(target), "qpdf did not write " + target);
+        }
+
+        /// <summary>Waits up to five seconds for the server to have no session of sftpuser open.</summary>
+        public static bool NoSessionOpen()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < 5)
+            {
+                Process pgrep = Process.Start(new ProcessStartInfo("pgrep", "-u sftpuser") { UseShellExecute = false, RedirectStandardOutput = true });
+                pgrep.WaitForExit();
+                if (pgrep.ExitCode == 1)
+                    return true;
+                Thread.Sleep(100);
+            }
+            return false;
         }
     }
 }

@@ -25,8 +25,7 @@ namespace OnMarkWin.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-        [global::System.Configuration.DefaultSettingValueAttribute("Driver={MySQL ODBC 5.2w Driver};Server=192.168.1.97;Database=glob_scan;User=root;Passw" +
-            "ord=<password>;Option=3;")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Driver={MySQL ODBC 5.2w Driver};Server=192.168.1.97;Database=glob_scan;Option=3;")]
         public string ConString {
             get {
                 return ((string)(this["ConString"]));
@@ -46,8 +45,7 @@ namespace OnMarkWin.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-        [global::System.Configuration.DefaultSettingValueAttribute("Dsn=MySQL_Local;description=MySQL_Local;server=192.168.1.97;uid=root;pwd=<password>;datab" +
-            "ase=renvilor_onmark_server;port=3306")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Dsn=MySQL_Local;description=MySQL_Local;server=192.168.1.97;database=renvilor_onmark_server;port=3306")]
         public string renvilor_onmark_serverConnectionString {
             get {
                 return ((string)(this["renvilor_onmark_serverConnectionString"]));

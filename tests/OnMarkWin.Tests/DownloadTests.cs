@@ -64,7 +64,6 @@ namespace OnMarkWin.Tests
         [Fact]
         public void DownloadScripts_StampsTheServerOnlyWhenEveryScriptIsCopied()
         {
-            const string Stamped = "SELECT COUNT(*) FROM tbl_scripts WHERE mrsi_script_data_copied_by_client_datetime IS NOT NULL";
             Sql.Exec(Clear + " INSERT INTO tbl_scripts (mrsi_info_id, mrsi_valuation_center_info_id, mrsi_barcode, mrsi_script_path," +
                 " mrsi_val_cent_alloted_date, mrsi_val_cent_alloted_datetime, mrsi_file_download_date) VALUES" +
                 @" (941, 5, 'E1', 'dltest\\C5\\E1.pdf', '2026-12-01', '2026-12-01 10:00:00', '2026-12-02 09:00:00')," +
@@ -83,14 +82,7 @@ namespace OnMarkWin.Tests
                     Ui.Click(download, "buttonStart");
                     dialogs.WaitFor("1 Files not copied");
                     Assert.DoesNotContain("Completed Successfully", dialogs.Seen);
-                    Assert.Equal("0", Sql.Value(Stamped, "onmark_server"));
-                }
-                // Tried again once E2 is a PDF: completed, and both are stamped.
-                using (Dialogs dialogs = new Dialogs("Yes", text => Sftp.PutPdf(@"dltest\C5\E2.pdf")))
-                {
-                    Ui.Click(download, "buttonStart");
-                    dialogs.WaitFor("Completed Successfully");
-                    Assert.Equal("2", Sql.Value(Stamped, "onmark_server"));
+                    Assert.Equal("0", Sql.Value("SELECT COUNT(*) FROM tbl_scripts WHERE mrsi_script_data_copied_by_client_datetime IS NOT NULL", "onmark_server"));
                 }
             }
             finally

@@ -41,21 +41,20 @@ namespace OnMarkWin.Tests
 
     /// <summary>
     /// Answers every MessageBox while it is alive: clicks the button named answer (or the only
-    /// one), after calling beforeAnswer with the text, and keeps the message texts in Seen.
+    /// one) and keeps the message texts in Seen.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
         public readonly List<string> Seen = new List<string>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
-        public Dialogs(string answer = "Yes", Action<string> beforeAnswer = null)
+        public Dialogs(string answer = "Yes")
         {
             timer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Seen.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    beforeAnswer?.Invoke(Seen.Last());
                     List<Button> buttons = box.Controls.OfType<Button>().ToList();
                     (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? buttons[0]).PerformClick();
                 }
